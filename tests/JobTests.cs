@@ -22,6 +22,7 @@ public class JobTests
 
     [Theory]
     [InlineData("")]
+    [InlineData("0")]
     public void StartShowsTheHeadingAndStartsTheAds(string nowCount)
     {
         SOMAWP7.SomaAdViewer ad = StartAt(nowCount).somaAdViewer;

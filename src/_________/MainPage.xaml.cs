@@ -26,7 +26,7 @@ namespace 生活窍门和医学常识
             sr = new StreamReader(sri.Stream,Encoding.Unicode);
             string nowCount = IsolatedStorageHelper.GetIsoSetting("NowCount");
 
-            if (nowCount == "")
+            if (nowCount == "" || nowCount == "0")
             {
                 nowNumber = 0;
                 IsolatedStorageHelper.SetSetting("NowCount", "0");
