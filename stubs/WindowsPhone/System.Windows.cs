@@ -46,10 +46,10 @@ namespace System.Windows
             {
                 string[] name = child.Name.LocalName.Split('.');
                 string property = name.Length > 1 ? name[1] : target is StackPanel ? "Children" : target is Microsoft.Phone.Shell.ApplicationBar ? "Buttons" : "Content";
+                PropertyInfo p = type.GetProperty(property);
                 foreach (XElement item in name.Length == 1 ? new[] { child } : child.Elements())
                 {
                     object value = Fill(Activator.CreateInstance(FindType(item.Name)), item, component);
-                    PropertyInfo p = type.GetProperty(property);
                     if (p == null)
                         FindType(child.Name.Namespace + name[0]).GetMethod("Set" + property).Invoke(null, new[] { target, value });
                     else if (p.GetValue(target) is IList list)
